@@ -29,8 +29,8 @@ namespace treecopier
                 // their own lines.
                 if (Directory.Exists(cleanS))
                     Directory.CreateDirectory(newFile);
-                else
-                    File.Copy(cleanS, newFile);
+                else if (File.Exists(cleanS))
+                    File.Copy(cleanS, newFile, true);
                 s = Console.ReadLine();
             }
         }

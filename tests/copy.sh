@@ -4,7 +4,8 @@ exe=$(cd "$(dirname "$0")/.." && pwd)/bin/treecopier.exe
 dir=$(mktemp -d) && cd "$dir" || exit 1
 mkdir -p a/b a/c && echo one > a/x.txt && echo two > a/b/y.txt && echo in > a/c/z.txt
 echo top > top.txt && echo late > a/late.txt
-printf 'a/x.txt\na/b/y.txt\na/c\ntop.txt\n\na/late.txt\n' | MONO_IOMAP=all mono "$exe"
+# a/x.txt twice and a/gone.txt, which is missing, must not stop the copy of a/b/y.txt.
+printf 'a/x.txt\na/x.txt\na/gone.txt\na/b/y.txt\na/c\ntop.txt\n\na/late.txt\n' | MONO_IOMAP=all mono "$exe"
 pass=0 fail=0
 check() { if "$@"; then pass=$((pass+1)); else fail=$((fail+1)); echo "failed: $*"; fi; }
 new=$(ls -d */ | grep -v '^a/$')
